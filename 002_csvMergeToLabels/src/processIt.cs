@@ -252,6 +252,7 @@ namespace csvMergeToLabels
             }
             if (verifiedTheSubmittedFields)
             {
+                inputValuesVerificationPassed = true;
                 passed = processAll(inSpectraSpreadsheet, inSpectraWorkSheetToProcess, inSpecimenSpreadsheet, inSpecimenWorksheetToProcess, inSpecimenMatchingField, inOutputFileLocation, inProductsToProcess, inTemplate);
             }
             else
