@@ -6,7 +6,7 @@ using System.Configuration;
 using System.IO;
 using System.Text;
 using csvMergeToLabels;
-using PrirodorUtilities;
+using CalneTia;
 
 namespace guiLabelGeneration
 {
@@ -757,7 +757,7 @@ namespace guiLabelGeneration
                 {
                     // The returned text is discarded; only whether the call throws matters, and
                     // the whole template is read to find that out.
-                    string veryBasicTestOfTemplateAccess = PrirodorUtilities.utilities.RetreiveFileString(txtTemplateFile.Text.Trim());
+                    string veryBasicTestOfTemplateAccess = CalneTia.utilities.RetreiveFileString(txtTemplateFile.Text.Trim());
                 }
                 catch (Exception)
                 {
