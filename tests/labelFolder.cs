@@ -92,13 +92,7 @@ namespace MakeLabels.Tests
             File.Copy(Path.Combine(tempBuildDirectory, "MakeLabels.exe"), Path.Combine(tempAppDirectory, "MakeLabels.exe"), true);
             File.Copy(Path.Combine(tempBuildDirectory, "EPPlus.dll"), Path.Combine(tempAppDirectory, "EPPlus.dll"), true);
 
-            XmlDocument config = new XmlDocument();
-            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            foreach (KeyValuePair<string, string> setting in inSettings ?? new Dictionary<string, string>())
-            {
-                ((XmlElement)config.SelectSingleNode("//appSettings/add[@key='" + setting.Key + "']")).SetAttribute("value", setting.Value);
-            }
-            config.Save(Path.Combine(tempAppDirectory, "MakeLabels.exe.config"));
+            writeSettings(Path.Combine(tempAppDirectory, "MakeLabels.exe.config"), inSettings);
 
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(tempAppDirectory, "MakeLabels.exe") + "\" " + string.Join(" ", inArgs.Select(a => "\"" + a + "\"")));
             start.WorkingDirectory = root;
@@ -110,6 +104,20 @@ namespace MakeLabels.Tests
                 makeLabels.WaitForExit();
                 return Tuple.Create(makeLabels.ExitCode, printed);
             }
+        }
+
+        /// <summary>
+        /// writes the shipped settings, changed by inSettings, to a program's .config file
+        /// </summary>
+        public static void writeSettings(string inConfigFile, Dictionary<string, string> inSettings)
+        {
+            XmlDocument config = new XmlDocument();
+            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            foreach (KeyValuePair<string, string> setting in inSettings ?? new Dictionary<string, string>())
+            {
+                ((XmlElement)config.SelectSingleNode("//appSettings/add[@key='" + setting.Key + "']")).SetAttribute("value", setting.Value);
+            }
+            config.Save(inConfigFile);
         }
 
         public void Dispose()

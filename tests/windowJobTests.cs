@@ -1,8 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using guiLabelGeneration;
 using Xunit;
 
@@ -64,26 +64,21 @@ namespace MakeLabels.Tests
     [Collection("window")]
     public class windowJobTests
     {
-        private static string settingsFile(labelFolder inFolder, params string[] inKeysAndValues)
-        {
-            XmlDocument config = new XmlDocument();
-            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            for (int i = 0; i < inKeysAndValues.Length; i += 2)
-            {
-                ((XmlElement)config.SelectSingleNode("//appSettings/add[@key='" + inKeysAndValues[i] + "']")).SetAttribute("value", inKeysAndValues[i + 1]);
-            }
-            string tempPath = Path.Combine(inFolder.root, "guiLabelGeneration.exe.config");
-            config.Save(tempPath);
-            return tempPath;
-        }
-
         [Fact]
         public void startLoadsTheSavedSettings()
         {
             using (labelFolder folder = new labelFolder())
             {
                 string list = folder.workbook("list.xlsx", labelFolder.rockRows);
-                var start = windowStart.inOwnDomain(settingsFile(folder, "defaultPrimarySpreadsheet", list, "useSecondarySpreadsheet", "True", "defaultSecondaryMatchingField", "sample_id", "defaultOutputLocation", folder.output));
+                string config = Path.Combine(folder.root, "guiLabelGeneration.exe.config");
+                labelFolder.writeSettings(config, new Dictionary<string, string>
+                {
+                    { "defaultPrimarySpreadsheet", list },
+                    { "useSecondarySpreadsheet", "True" },
+                    { "defaultSecondaryMatchingField", "sample_id" },
+                    { "defaultOutputLocation", folder.output },
+                });
+                var start = windowStart.inOwnDomain(config);
                 try
                 {
                     Assert.Equal(new[] { list, "datafile1", "True", "True", "sample_id", "", folder.output }, start.Item2.shownValues());
@@ -121,7 +116,8 @@ namespace MakeLabels.Tests
             {
                 string list = folder.workbook("list.xlsx", labelFolder.rockRows);
                 string template = folder.template("t.xml", "<t><!-- |title| --></t>");
-                string config = settingsFile(folder);
+                string config = Path.Combine(folder.root, "guiLabelGeneration.exe.config");
+                labelFolder.writeSettings(config, null);
 
                 var firstStart = windowStart.inOwnDomain(config);
                 try
