@@ -112,17 +112,22 @@ namespace MakeLabels.Tests
                     new[] { "", "", "" },
                     new[] { "one.csv", "a.xml", "First" },
                     new[] { "two.csv", "b.xml", "Second" },
+                    new[] { "three.csv", "", "Third" },
+                    new[] { "four.csv", "none.xml", "Fourth" },
                 });
                 Directory.CreateDirectory(Path.Combine(folder.root, "templates"));
                 folder.template(Path.Combine("templates", "a.xml"), "<a><!-- |title| --></a>");
                 folder.template(Path.Combine("templates", "b.xml"), "<b><!-- |title| --></b>");
                 string fallback = folder.template("t.xml", "<fallback/>");
 
-                folder.run(new Dictionary<string, string> { { "primaryTemplateNameColumnName", "template" }, { "defaultTemplateDirectory", Path.Combine(folder.root, "templates") } },
+                var result = folder.run(new Dictionary<string, string> { { "primaryTemplateNameColumnName", "template" }, { "defaultTemplateDirectory", Path.Combine(folder.root, "templates") } },
                     "-list", list, "-template", fallback, "-output", folder.output);
 
                 Assert.Equal("<a>First</a>\r\n", folder.label("one.xml"));
                 Assert.Equal("<b>Second</b>\r\n", folder.label("two.xml"));
+                // a row with no template of its own is an error, not the row before it refilled
+                Assert.Equal(new[] { "one.xml", "two.xml" }, folder.labels());
+                Assert.Contains("Errors Processing:              2", result.Item2);
             }
         }
 

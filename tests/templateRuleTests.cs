@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using csvMergeToLabels;
 using Xunit;
 
@@ -74,6 +75,52 @@ namespace MakeLabels.Tests
                 Assert.DoesNotContain("Show If", alpha);
                 // a kept block's tags leave an empty line where Environment.NewLine is "\n"
                 Assert.Equal("<a>Rock Two\r\n<other/>\r\n</a>\r\n", beta.Replace("\r\n\r\n", "\r\n"));
+            }
+        }
+
+        [Fact]
+        public void blockEndingTheTemplateOrALineFeedLineIsRemovedWhole()
+        {
+            using (labelFolder folder = new labelFolder())
+            {
+                string list = folder.workbook("list.xlsx", labelFolder.rockRows);
+                string atEnd = Path.Combine(folder.root, "end.xml");
+                string lineFeeds = Path.Combine(folder.root, "lf.xml");
+                File.WriteAllText(atEnd, "<a><!-- |title| -->\r\n<!-- Hide If Not Populated: |mass| -->\r\n<m/>\r\n<!-- End of Hide If Not Populated: |mass| -->");
+                File.WriteAllText(lineFeeds, "<a><!-- |title| -->\n<!-- Show If: |kind|equals||Granite|| -->\n<g/>\n<!-- End of Show If: |kind|equals||Granite|| -->\n</a>\n");
+
+                new processIt().processAll(list, 1, "", 1, "unknown", folder.output, -1, atEnd, true);
+                Assert.Equal("<a>Rock Two\r\n", folder.label("beta.xml"));
+                new processIt().processAll(list, 1, "", 1, "unknown", folder.output, -1, lineFeeds, true);
+                Assert.Equal("<a>Rock One\n</a>\n", folder.label("alpha.xml"));
+            }
+        }
+
+        [Fact]
+        public void malformedShowIfIsLeftInPlaceAndCountedAsAWarning()
+        {
+            using (labelFolder folder = new labelFolder())
+            {
+                processIt p = null;
+                Task processing = Task.Run(() => p = processRocks(folder, "<a><!-- |title| -->", "<!-- Show If: |kind|equals||Basalt||Granite|| -->", "<i/>", "<!-- End of Show If: |kind|equals||Basalt||Granite|| -->", "</a>"));
+
+                Assert.True(processing.Wait(TimeSpan.FromSeconds(60)), "processAll did not finish");
+                Assert.Equal(3, p.warningList.Count);
+                Assert.Contains("  <!-- Show If: |Basalt|equals||Basalt||Granite|| -->", p.warningList[0]);
+            }
+        }
+
+        [Fact]
+        public void fileNameLosesOnlyItsExtension()
+        {
+            using (labelFolder folder = new labelFolder())
+            {
+                string list = folder.workbook("list.xlsx", new[] { new[] { "datafile1", "title" }, new[] { "", "" }, new[] { "rock.one.csv", "First" }, new[] { "rock.two.csv", "Second" } });
+                string template = folder.template("t.xml", "<t><!-- |title| --></t>");
+
+                new processIt().processAll(list, 1, "", 1, "unknown", folder.output, -1, template, true);
+
+                Assert.Equal(new[] { "rock.one.xml", "rock.two.xml" }, folder.labels());
             }
         }
 

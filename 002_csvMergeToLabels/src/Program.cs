@@ -130,10 +130,10 @@ namespace csvMergeToLabels
             // ignored.
             foreach (String item in args)
             {
-                // This check runs before any flag handling and uses Contains, so any argument
-                // holding "about", "help" or "?" anywhere prints the usage text and exits with
-                // code 0. That includes a file path such as c:\help\list.xlsx.
-                if (item.ToLower().Contains("about") || item.ToLower().Contains("?") || item.ToLower().Contains("help"))
+                // This check runs before any flag handling and uses Contains, so a flag or a lone
+                // argument holding "about", "help" or "?" anywhere prints the usage text and exits
+                // with code 0. A flag's value, such as the path c:\help\list.xlsx, is not checked.
+                if ((item.StartsWith("-") || !passedNextPattern.StartsWith("-")) && (item.ToLower().Contains("about") || item.ToLower().Contains("?") || item.ToLower().Contains("help")))
                 {
                     Console.WriteLine(checkForPatternRequest);
                     Console.WriteLine(incorrectPattern + downloadsMessage);

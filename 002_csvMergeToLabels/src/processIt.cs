@@ -658,9 +658,14 @@ namespace csvMergeToLabels
                             }
                             else
                             {
+                                defaultSetTemplate = "";
                                 if (indexRowOfTemplateNameColumnName >= 0 && worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text != null && worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text != "" && File.Exists(Path.Combine(defaultTemplateDirectory, worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text.Trim())))
                                 {
                                     defaultSetTemplate = CalneTia.utilities.RetreiveFileString(Path.Combine(defaultTemplateDirectory, worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text.Trim()));
+                                }
+                                else if (templist.Any(tempColumn => worksheet.Cells[i, tempColumn.columnNumber].Text != ""))
+                                {
+                                    errorList.Add("Error creating: " + Environment.NewLine + "No template was found for row " + i.ToString() + " in the file " + inSpectraSpreadsheet);
                                 }
                             }
                             if (removeLeadingSpaces)
@@ -687,9 +692,9 @@ namespace csvMergeToLabels
                                             templatevalueToBeReplaced = templatevalueToBeReplaced.Replace("&", "&amp;").Replace("'", "&apos;").Replace(">", "&gt;").Replace("<", "&lt;").Replace("\"", "&quot;").Trim();
                                             if (tempColumNameEntry.itemValue.ToLower().Equals(ConfigurationManager.AppSettings["primaryFileNameColumn"].ToString().ToLower()))
                                             {
-                                                fileNameToProcess = templatevalueToBeReplaced;
+                                                fileNameToProcess = worksheet.Cells[i, tempColumNameEntry.columnNumber].Text.Trim();
                                             }
-                                            if (tempColumNameEntry.itemValue.ToLower().Equals(inSpecimenMatchingField))
+                                            if (tempColumNameEntry.itemValue.ToLower().Equals(inSpecimenMatchingField.ToLower()))
                                             {
                                                 keywordValue = templatevalueToBeReplaced;
                                             }
@@ -842,7 +847,7 @@ namespace csvMergeToLabels
                                                 {
                                                     endTagPosition = defaultSetTemplate.IndexOf(endTagString, currentStartPosition + charactersToStrip);
                                                     endTagEndPosition = defaultSetTemplate.IndexOf(endHideIfNotPopulatedEndTextQualifier, endTagPosition) + endHideIfNotPopulatedEndTextQualifier.Length;
-                                                    defaultSetTemplate = defaultSetTemplate.Substring(0, currentStartPosition) + defaultSetTemplate.Substring(endTagEndPosition + 2, (defaultSetTemplate.Length - endTagEndPosition - 2));
+                                                    defaultSetTemplate = defaultSetTemplate.Substring(0, currentStartPosition) + System.Text.RegularExpressions.Regex.Replace(defaultSetTemplate.Substring(endTagEndPosition), @"^\r?\n", "");
                                                     indexPositionHide = currentStartPosition;
                                                 }
                                                 else
@@ -893,6 +898,7 @@ namespace csvMergeToLabels
                                                         string decisionKeyWord = "";
                                                         string decisionOperator = "";
                                                         bool entityMatchedFound = false;
+                                                        string templateBeforeShowIf = defaultSetTemplate;
 
                                                         showIfCommandsTempList.AddRange(stringToStripOut.Split(new string[] { "||" }, StringSplitOptions.None));
                                                         if (showIfCommandsTempList.Count.Equals(3) && showIfCommandsTempList[2].Trim().Equals("-->"))
@@ -918,7 +924,7 @@ namespace csvMergeToLabels
                                                                 if (decisionOperator.Equals(showIfNotEqualsQualifier.Replace("|", "").Trim()))
                                                                 {
                                                                     // remove the data with the tags as it is not want should be displayed
-                                                                    defaultSetTemplate = defaultSetTemplate.Substring(0, currentStartPosition) + defaultSetTemplate.Substring(endTagEndPosition + 2, (defaultSetTemplate.Length - endTagEndPosition - 2));
+                                                                    defaultSetTemplate = defaultSetTemplate.Substring(0, currentStartPosition) + System.Text.RegularExpressions.Regex.Replace(defaultSetTemplate.Substring(endTagEndPosition), @"^\r?\n", "");
                                                                 }
                                                             }
                                                             else
@@ -927,7 +933,7 @@ namespace csvMergeToLabels
                                                                 if (decisionOperator.Equals(showIfEqualsQualifier.Replace("|", "").Trim()))
                                                                 {
                                                                     // remove the data with the tags
-                                                                    defaultSetTemplate = defaultSetTemplate.Substring(0, currentStartPosition) + defaultSetTemplate.Substring(endTagEndPosition + 2, (defaultSetTemplate.Length - endTagEndPosition - 2));
+                                                                    defaultSetTemplate = defaultSetTemplate.Substring(0, currentStartPosition) + System.Text.RegularExpressions.Regex.Replace(defaultSetTemplate.Substring(endTagEndPosition), @"^\r?\n", "");
                                                                 }
                                                                 if (decisionOperator.Equals(showIfNotEqualsQualifier.Replace("|", "").Trim()))
                                                                 {
@@ -937,7 +943,15 @@ namespace csvMergeToLabels
                                                                 }
                                                             }
                                                         }
-                                                        indexPositionHide = currentStartPosition;
+                                                        if (defaultSetTemplate.Equals(templateBeforeShowIf))
+                                                        {
+                                                            // nothing was stripped (unrecognized segments or operator), so look past this tag
+                                                            indexPositionHide = currentEndPosition;
+                                                        }
+                                                        else
+                                                        {
+                                                            indexPositionHide = currentStartPosition;
+                                                        }
                                                     }
                                                     else
                                                     {
@@ -968,7 +982,7 @@ namespace csvMergeToLabels
                                         {
                                             if (fileNameToProcess.Contains("."))
                                             {
-                                                fileNameToProcess = fileNameToProcess.Substring(0, fileNameToProcess.IndexOf("."));
+                                                fileNameToProcess = fileNameToProcess.Substring(0, fileNameToProcess.LastIndexOf("."));
                                             }
                                             fileNameToProcess = fileNameToProcess + defaultOutputFileExtension;
                                             if (flagThisRow)
@@ -1003,7 +1017,7 @@ namespace csvMergeToLabels
 
                                             if (File.Exists(Path.Combine(inOutputFileLocation, fileNameToProcess)))
                                             {
-                                                if (defaultSetTemplate.Contains("<!-- |") || defaultSetTemplate.ToLower().Contains("<!-- hide if not populated") || defaultSetTemplate.ToLower().Contains("<!-- end of hide if not populated") || defaultSetTemplate.ToLower().Contains("<!-- show if:  ") || defaultSetTemplate.ToLower().Contains("<!-- end ofshow if"))
+                                                if (defaultSetTemplate.Contains("<!-- |") || defaultSetTemplate.ToLower().Contains("<!-- hide if not populated") || defaultSetTemplate.ToLower().Contains("<!-- end of hide if not populated") || defaultSetTemplate.ToLower().Contains("<!-- show if: ") || defaultSetTemplate.ToLower().Contains("<!-- end of show if"))
                                                 {
                                                     StringBuilder tempWarningString = new StringBuilder();
                                                     tempWarningString.Append("Warning (found template tags that were not replaced), but created: " + Environment.NewLine + Path.Combine(inOutputFileLocation, fileNameToProcess));
