@@ -722,7 +722,10 @@ namespace guiLabelGeneration
                             errorNumber++;
                             sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet (" + txtSecondarySpreadsheetPath.Text.ToString().Trim() + ") is not accessible. Please check the permissions.");
                             inValid = false;
-                            txtSecondarySpreadsheetPath.Focus();
+                            if (errorNumber.Equals(1))
+                            {
+                                txtSecondarySpreadsheetPath.Focus();
+                            }
                         }
                     }
                 }
@@ -922,6 +925,7 @@ namespace guiLabelGeneration
                 shtProcessingLabels.txtTemplateFile.Text = txtTemplateFile.Text.ToString().Trim();
                 shtProcessingLabels.txtOutputLocation.Text = txtOutputLocation.Text.ToString().Trim();
                 shtProcessingLabels.ShowDialog();
+                shtProcessingLabels.Dispose();
 
             }
             catch (Exception)
@@ -951,6 +955,7 @@ namespace guiLabelGeneration
         {
             frmWorksheetNumberHelp shtInfoWorksheet = new frmWorksheetNumberHelp();
             shtInfoWorksheet.ShowDialog();
+            shtInfoWorksheet.Dispose();
         }
 
         /// <summary>
@@ -961,24 +966,28 @@ namespace guiLabelGeneration
         {
             frmWorksheetNumberHelp shtInfoWorksheet = new frmWorksheetNumberHelp();
             shtInfoWorksheet.ShowDialog();
+            shtInfoWorksheet.Dispose();
         }
 
         private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             frmWorksheetFileNameColumnHelp shtInfoFileNameofPrimary = new frmWorksheetFileNameColumnHelp();
             shtInfoFileNameofPrimary.ShowDialog();
+            shtInfoFileNameofPrimary.Dispose();
         }
 
         private void llMatchingField_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             frmWorksheetLinkedHelp shtInfoLinked = new frmWorksheetLinkedHelp();
             shtInfoLinked.ShowDialog();
+            shtInfoLinked.Dispose();
         }
 
         private void llTemplateFieldQualifier_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             frmWorksheetTemplateQualifierHelp shtInfoTemplateFieldQ = new frmWorksheetTemplateQualifierHelp();
             shtInfoTemplateFieldQ.ShowDialog();
+            shtInfoTemplateFieldQ.Dispose();
         }
     }
 }
