@@ -119,7 +119,7 @@ namespace csvMergeToLabels
                 "[-output c:\\tempLocation\\files\\] the output directory for the xml label files" + System.Environment.NewLine +
                 "[-top 10] outputs only the top 10 for testing purposes" + System.Environment.NewLine;
 
-            String downloadsMessage = "This options in [brackets] are optional paramters. Otherwise, the program will pickup the values from the app.config";
+            String optionalParametersMessage = "This options in [brackets] are optional paramters. Otherwise, the program will pickup the values from the app.config";
 
             Boolean processAllResult = false;
 
@@ -136,7 +136,7 @@ namespace csvMergeToLabels
                 if ((item.StartsWith("-") || !passedNextPattern.StartsWith("-")) && (item.ToLower().Contains("about") || item.ToLower().Contains("?") || item.ToLower().Contains("help")))
                 {
                     Console.WriteLine(checkForPatternRequest);
-                    Console.WriteLine(incorrectPattern + downloadsMessage);
+                    Console.WriteLine(incorrectPattern + optionalParametersMessage);
                     Environment.Exit(0);
                 }
 

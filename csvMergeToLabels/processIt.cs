@@ -173,7 +173,7 @@ namespace csvMergeToLabels
                 {
                     Console.WriteLine("Secondary list column count:" + columnCount.ToString());
                 }
-                int indexRowOfMatchingField = -1;
+                int matchingFieldColumnNumber = -1;
                 List<columnRowValue> templist = new List<columnRowValue>();
                 int rowStopperNumber = -1;
                 for (int i = 1; i <= rowCount; i++)
@@ -191,22 +191,22 @@ namespace csvMergeToLabels
                                 templist.Add(tempColumnRowValue);
                                 if (tempColumnRowValue.itemValue.ToLower().Equals(inMatchingField.ToLower()))
                                 {
-                                    indexRowOfMatchingField = tempColumnRowValue.columnNumber;
+                                    matchingFieldColumnNumber = tempColumnRowValue.columnNumber;
                                 }
                             }
                         }
                     }
                 }
-                if (rowStopperNumber > 0 && indexRowOfMatchingField > -1)
+                if (rowStopperNumber > 0 && matchingFieldColumnNumber > -1)
                 {
                     try
                     {
                         for (int i = rowStopperNumber + 2; i <= rowCount; i++)
                         {
                             itemRowEntry tempItemRowEntry = new itemRowEntry();
-                            if (worksheet.Cells[i, indexRowOfMatchingField].Text != null && worksheet.Cells[i, indexRowOfMatchingField].Text != "")
+                            if (worksheet.Cells[i, matchingFieldColumnNumber].Text != null && worksheet.Cells[i, matchingFieldColumnNumber].Text != "")
                             {
-                                tempItemRowEntry.primary_key = worksheet.Cells[i, indexRowOfMatchingField].Text.Replace("&", "&amp;").Replace("'", "&apos;").Replace(">", "&gt;").Replace("<", "&lt;").Replace("\"", "&quot;").Trim();
+                                tempItemRowEntry.primary_key = worksheet.Cells[i, matchingFieldColumnNumber].Text.Replace("&", "&amp;").Replace("'", "&apos;").Replace(">", "&gt;").Replace("<", "&lt;").Replace("\"", "&quot;").Trim();
                                 List<keywordAndValue> tempKeywordAndValueList = new List<keywordAndValue>();
                                 foreach (columnRowValue tempColumNameEntry in templist)
                                 {
@@ -495,13 +495,13 @@ namespace csvMergeToLabels
                     bool UserCanCreateFile = false;
                     try
                     {
-                        string delareTempfilePath = System.IO.Path.Combine(inOutputFileLocation, "tempFileToTestDirectoryAccess" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0') + DateTime.Now.Hour.ToString().PadLeft(2, '0') + DateTime.Now.Minute.ToString().PadLeft(2, '0') + DateTime.Now.Second.ToString().PadLeft(2, '0') + ".txt");
-                        string delareTempfileContents = "This is a file to test if the output directory is accessible for the label output." + Environment.NewLine + "This file can be deleted.";
-                        CalneTia.utilities.OutputStringToFile(delareTempfilePath, delareTempfileContents);
-                        if (File.Exists(delareTempfilePath))
+                        string tempFilePath = System.IO.Path.Combine(inOutputFileLocation, "tempFileToTestDirectoryAccess" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0') + DateTime.Now.Hour.ToString().PadLeft(2, '0') + DateTime.Now.Minute.ToString().PadLeft(2, '0') + DateTime.Now.Second.ToString().PadLeft(2, '0') + ".txt");
+                        string tempFileContents = "This is a file to test if the output directory is accessible for the label output." + Environment.NewLine + "This file can be deleted.";
+                        CalneTia.utilities.OutputStringToFile(tempFilePath, tempFileContents);
+                        if (File.Exists(tempFilePath))
                         {
                             UserCanCreateFile = true;
-                            System.IO.File.Delete(delareTempfilePath);
+                            System.IO.File.Delete(tempFilePath);
                         }
                     }
                     catch (Exception)
@@ -606,7 +606,7 @@ namespace csvMergeToLabels
                         Console.WriteLine("Primary list column count:" + columnCount.ToString());
                     }
                     string fileNameToProcess = "";
-                    int indexRowOfTemplateNameColumnName = -1;
+                    int templateNameColumnNumber = -1;
 
                     List<columnRowValue> templist = new List<columnRowValue>();
 
@@ -626,7 +626,7 @@ namespace csvMergeToLabels
                                     templist.Add(tempColumnRowValue);
                                     if (tempColumnRowValue.itemValue.ToLower().Equals(templateNameColumnName.ToLower()))
                                     {
-                                        indexRowOfTemplateNameColumnName = tempColumnRowValue.columnNumber;
+                                        templateNameColumnNumber = tempColumnRowValue.columnNumber;
                                     }
                                 }
                             }
@@ -634,7 +634,7 @@ namespace csvMergeToLabels
                     }
                     string tempTemplate = "";
                     string defaultSetTemplate = "";
-                    if (indexRowOfTemplateNameColumnName.Equals(-1))
+                    if (templateNameColumnNumber.Equals(-1))
                     {
                         // no template defined in the primary spreadsheet
 
@@ -659,9 +659,9 @@ namespace csvMergeToLabels
                             else
                             {
                                 defaultSetTemplate = "";
-                                if (indexRowOfTemplateNameColumnName >= 0 && worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text != null && worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text != "" && File.Exists(Path.Combine(defaultTemplateDirectory, worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text.Trim())))
+                                if (templateNameColumnNumber >= 0 && worksheet.Cells[i, templateNameColumnNumber].Text != null && worksheet.Cells[i, templateNameColumnNumber].Text != "" && File.Exists(Path.Combine(defaultTemplateDirectory, worksheet.Cells[i, templateNameColumnNumber].Text.Trim())))
                                 {
-                                    defaultSetTemplate = CalneTia.utilities.RetreiveFileString(Path.Combine(defaultTemplateDirectory, worksheet.Cells[i, indexRowOfTemplateNameColumnName].Text.Trim()));
+                                    defaultSetTemplate = CalneTia.utilities.RetreiveFileString(Path.Combine(defaultTemplateDirectory, worksheet.Cells[i, templateNameColumnNumber].Text.Trim()));
                                 }
                                 else if (templist.Any(tempColumn => worksheet.Cells[i, tempColumn.columnNumber].Text != ""))
                                 {

@@ -445,7 +445,7 @@ namespace guiLabelGeneration
             // both spreadsheets, reading the template, creating the output folder and writing a
             // test file all happen as part of verifying.
             Cursor.Current = Cursors.WaitCursor;
-            bool inValid = true;
+            bool isValid = true;
             StringBuilder sbResults = new StringBuilder();
             // errorNumber both numbers the lines ("1. ...", "2. ...") and decides focus. A check
             // moves focus only when it raised problem 1, so the cursor lands on the first listed
@@ -462,14 +462,14 @@ namespace guiLabelGeneration
                 // focus is set without the errorNumber test.
                 errorNumber++;
                 sbResults.AppendLine(errorNumber.ToString() + ". A primary spreadsheet file path must be provided.");
-                inValid = false;
+                isValid = false;
                 txtPrimarySpreadsheetPath.Focus();
             }
             else if (File.Exists(txtPrimarySpreadsheetPath.Text.ToString().Trim()) == false)
             {
                 errorNumber++;
                 sbResults.AppendLine(errorNumber.ToString() + ". The primary spreadsheet (" + txtPrimarySpreadsheetPath.Text.ToString().Trim() + ") does not exist or is not accessible.");
-                inValid = false;
+                isValid = false;
                 txtPrimarySpreadsheetPath.Focus();
             }
             else
@@ -485,7 +485,7 @@ namespace guiLabelGeneration
                 {
                     errorNumber++;
                     sbResults.AppendLine(errorNumber.ToString() + ". The primary spreadsheet's worksheet number must be provided.");
-                    inValid = false;
+                    isValid = false;
                     if (errorNumber.Equals(1))
                     {
                         txtPrimaryWorksheet.Focus();
@@ -505,7 +505,7 @@ namespace guiLabelGeneration
                         {
                             errorNumber++;
                             sbResults.AppendLine(errorNumber.ToString() + ". The primary spreadsheet's worksheet number (" + txtPrimaryWorksheet.Text.Trim() + ") does not exist.");
-                            inValid = false;
+                            isValid = false;
                             if (errorNumber.Equals(1))
                             {
                                 txtPrimaryWorksheet.Focus();
@@ -525,7 +525,7 @@ namespace guiLabelGeneration
                             {
                                 errorNumber++;
                                 sbResults.AppendLine(errorNumber.ToString() + ". The primary spreadsheet's first row and column must be populated  with a column identifier.");
-                                inValid = false;
+                                isValid = false;
                                 if (errorNumber.Equals(1))
                                 {
                                     txtPrimaryWorksheet.Focus();
@@ -538,7 +538,7 @@ namespace guiLabelGeneration
                                 {
                                     errorNumber++;
                                     sbResults.AppendLine(errorNumber.ToString() + ". The file name column must be provided.");
-                                    inValid = false;
+                                    isValid = false;
                                     if (errorNumber.Equals(1))
                                     {
                                         txtFileNameColumn.Focus();
@@ -552,7 +552,7 @@ namespace guiLabelGeneration
                                     // "DataFile1".
                                     errorNumber++;
                                     sbResults.AppendLine(errorNumber.ToString() + ". The primary spreadsheet's file name column (" + txtFileNameColumn.Text.Trim() + ") was not found.");
-                                    inValid = false;
+                                    isValid = false;
                                     if (errorNumber.Equals(1))
                                     {
                                         txtFileNameColumn.Focus();
@@ -574,7 +574,7 @@ namespace guiLabelGeneration
                                         errorNumber++;
                                         sbResults.AppendLine(errorNumber.ToString() + ". The primary spreadsheet's first row contains column names that are not in lower case. All column names must be in lower case.");
                                         haveWrittenColumnResult = true;
-                                        inValid = false;
+                                        isValid = false;
                                     }
                                 }
                             }
@@ -584,7 +584,7 @@ namespace guiLabelGeneration
                     {
                         errorNumber++;
                         sbResults.AppendLine(errorNumber.ToString() + ". The primary spreadsheet (" + txtPrimarySpreadsheetPath.Text.ToString().Trim() + ") is not accessible. Please check the permissions.");
-                        inValid = false;
+                        isValid = false;
                         txtPrimarySpreadsheetPath.Focus();
                     }
                 }
@@ -600,7 +600,7 @@ namespace guiLabelGeneration
                 {
                     errorNumber++;
                     sbResults.AppendLine(errorNumber.ToString() + ". A secondary spreadsheet file path must be provided.");
-                    inValid = false;
+                    isValid = false;
                     if (errorNumber.Equals(1))
                     {
                         txtSecondarySpreadsheetPath.Focus();
@@ -610,7 +610,7 @@ namespace guiLabelGeneration
                 {
                     errorNumber++;
                     sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet (" + txtSecondarySpreadsheetPath.Text.ToString().Trim() + ") does not exist or is not accessible.");
-                    inValid = false;
+                    isValid = false;
                     if (errorNumber.Equals(1))
                     {
                         txtSecondarySpreadsheetPath.Focus();
@@ -626,7 +626,7 @@ namespace guiLabelGeneration
                     {
                         errorNumber++;
                         sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet's worksheet number must be provided.");
-                        inValid = false;
+                        isValid = false;
                         if (errorNumber.Equals(1))
                         {
                             txtSecondaryWorksheet.Focus();
@@ -641,7 +641,7 @@ namespace guiLabelGeneration
                             {
                                 errorNumber++;
                                 sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet's worksheet number (" + txtSecondaryWorksheet.Text.Trim() + ") does not exist.");
-                                inValid = false;
+                                isValid = false;
                                 if (errorNumber.Equals(1))
                                 {
                                     txtSecondaryWorksheet.Focus();
@@ -656,7 +656,7 @@ namespace guiLabelGeneration
                                 {
                                     errorNumber++;
                                     sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet's first row and column must be populated with a column identifier.");
-                                    inValid = false;
+                                    isValid = false;
                                     if (errorNumber.Equals(1))
                                     {
                                         txtSecondaryWorksheet.Focus();
@@ -669,7 +669,7 @@ namespace guiLabelGeneration
                                     {
                                         errorNumber++;
                                         sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet's matching field column must be provided.");
-                                        inValid = false;
+                                        isValid = false;
                                         if (errorNumber.Equals(1))
                                         {
                                             txtSecondaryMatchingField.Focus();
@@ -682,7 +682,7 @@ namespace guiLabelGeneration
                                         // match the header "sample_id".
                                         errorNumber++;
                                         sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet's matching field column (" + txtSecondaryMatchingField.Text.Trim() + ") was not found.");
-                                        inValid = false;
+                                        isValid = false;
                                         if (errorNumber.Equals(1))
                                         {
                                             txtSecondaryMatchingField.Focus();
@@ -697,7 +697,7 @@ namespace guiLabelGeneration
                                             errorNumber++;
                                             sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet's first row contains column names that are not in lower case. All column names must be in lower case.");
                                             haveWrittenColumnResult = true;
-                                            inValid = false;
+                                            isValid = false;
                                         }
                                     }
                                 }
@@ -709,7 +709,7 @@ namespace guiLabelGeneration
                                 {
                                     errorNumber++;
                                     sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet's template field qualifier should be populated.");
-                                    inValid = false;
+                                    isValid = false;
                                     if (errorNumber.Equals(1))
                                     {
                                         txtSecondaryTemplateFieldQualifier.Focus();
@@ -721,7 +721,7 @@ namespace guiLabelGeneration
                         {
                             errorNumber++;
                             sbResults.AppendLine(errorNumber.ToString() + ". The secondary spreadsheet (" + txtSecondarySpreadsheetPath.Text.ToString().Trim() + ") is not accessible. Please check the permissions.");
-                            inValid = false;
+                            isValid = false;
                             if (errorNumber.Equals(1))
                             {
                                 txtSecondarySpreadsheetPath.Focus();
@@ -738,7 +738,7 @@ namespace guiLabelGeneration
             {
                 errorNumber++;
                 sbResults.AppendLine(errorNumber.ToString() + ". The template file location must be provided.");
-                inValid = false;
+                isValid = false;
                 if (errorNumber.Equals(1))
                 {
                     txtTemplateFile.Focus();
@@ -748,7 +748,7 @@ namespace guiLabelGeneration
             {
                 errorNumber++;
                 sbResults.AppendLine(errorNumber.ToString() + ". The template file (" + txtTemplateFile.Text.Trim() + ") does not exist or is not accessible.");
-                inValid = false;
+                isValid = false;
                 if (errorNumber.Equals(1))
                 {
                     txtTemplateFile.Focus();
@@ -766,7 +766,7 @@ namespace guiLabelGeneration
                 {
                     errorNumber++;
                     sbResults.AppendLine(errorNumber.ToString() + ". The template file (" + txtTemplateFile.Text.Trim() + ") is not accessible. Please check the permissions.");
-                    inValid = false;
+                    isValid = false;
                     if (errorNumber.Equals(1))
                     {
                         txtTemplateFile.Focus();
@@ -779,7 +779,7 @@ namespace guiLabelGeneration
             {
                 errorNumber++;
                 sbResults.AppendLine(errorNumber.ToString() + ". The label output location must be provided.");
-                inValid = false;
+                isValid = false;
                 if (errorNumber.Equals(1))
                 {
                     txtOutputLocation.Focus();
@@ -798,7 +798,7 @@ namespace guiLabelGeneration
                 {
                     errorNumber++;
                     sbResults.AppendLine(errorNumber.ToString() + ". The label output directory (" + txtOutputLocation.Text.Trim() + ") does not exist and the program was not able to complete the directory.");
-                    inValid = false;
+                    isValid = false;
                     if (errorNumber.Equals(1))
                     {
                         txtOutputLocation.Focus();
@@ -847,20 +847,20 @@ namespace guiLabelGeneration
                         sbResults.AppendLine(errorNumber.ToString() + ". Labels can be written to the specified output directory (" + txtOutputLocation.Text.Trim() +
                        "), but you do not have permission to remove files from that location. Please update the permissions or output files to a different directory.");
                     }
-                    inValid = false;
+                    isValid = false;
                 }
             }
 
             // The cursor is restored before the message box so it does not show as busy while the
             // user reads the list.
             Cursor.Current = Cursors.Default;
-            if (inValid == false)
+            if (isValid == false)
             {
                 MessageBox.Show("Please correct the following issues before proceeding:" + Environment.NewLine + sbResults.ToString());
             }
 
             // True when every check passed.
-            return inValid;
+            return isValid;
         }
 
         /// <summary>
