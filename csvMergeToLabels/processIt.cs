@@ -99,18 +99,16 @@ namespace csvMergeToLabels
         public List<string> getWorksheetColumnIndentifiers(String inFilePath, int inWorksheetNumber, string inFirstColumnIdentifier)
         {
             List<string> tempWorksheetColumnNames = new List<String>();
-            string firstColumnIdentifier = inFirstColumnIdentifier;
             FileInfo existingFile = new FileInfo(inFilePath);
             using (ExcelPackage package = new ExcelPackage(existingFile))
             {
                 ExcelWorksheet worksheet = package.Workbook.Worksheets[inWorksheetNumber];
                 int rowCount = worksheet.Dimension.Rows;
                 int columnCount = worksheet.Dimension.Columns;
-                List<columnRowValue> templist = new List<columnRowValue>();
                 int rowStopperNumber = -1;
                 for (int i = 1; i <= rowCount; i++)
                 {
-                    if (rowStopperNumber.Equals(-1) && worksheet.Cells[i, 1].Text != null && worksheet.Cells[i, 1].Text != "" && worksheet.Cells[i, 1].Text.ToLower().Trim().Replace("|", "").Equals(firstColumnIdentifier.ToLower().Trim().Replace("|", "")) && rowStopperNumber.Equals(-1))
+                    if (rowStopperNumber.Equals(-1) && worksheet.Cells[i, 1].Text != null && worksheet.Cells[i, 1].Text != "" && worksheet.Cells[i, 1].Text.ToLower().Trim().Replace("|", "").Equals(inFirstColumnIdentifier.ToLower().Trim().Replace("|", "")) && rowStopperNumber.Equals(-1))
                     {
                         rowStopperNumber = i;
                         for (int j = 1; j <= columnCount; j++)
@@ -135,7 +133,6 @@ namespace csvMergeToLabels
                 ExcelWorksheet worksheet = package.Workbook.Worksheets[inWorksheetNumber];
                 int rowCount = worksheet.Dimension.Rows;
                 int columnCount = worksheet.Dimension.Columns;
-                List<columnRowValue> templist = new List<columnRowValue>();
                 int rowStopperNumber = 1;
                 for (int j = 1; j <= columnCount; j++)
                 {
@@ -454,7 +451,7 @@ namespace csvMergeToLabels
                 {
                     try
                     {
-                        string tempDummyString = CalneTia.utilities.RetreiveFileString(inTemplate.Trim());
+                        CalneTia.utilities.RetreiveFileString(inTemplate.Trim());
                     }
                     catch (Exception)
                     {

@@ -760,7 +760,7 @@ namespace guiLabelGeneration
                 {
                     // The returned text is discarded; only whether the call throws matters, and
                     // the whole template is read to find that out.
-                    string veryBasicTestOfTemplateAccess = CalneTia.utilities.RetreiveFileString(txtTemplateFile.Text.Trim());
+                    CalneTia.utilities.RetreiveFileString(txtTemplateFile.Text.Trim());
                 }
                 catch (Exception)
                 {
